@@ -32,7 +32,6 @@ namespace AM43UpdatingUtility
             comPort.Parity = Parity.None;
             comPort.StopBits = StopBits.One;
             comPort.Handshake = Handshake.None;
-            comPort.ReceivedBytesThreshold = 1;
             comPort.ReadTimeout = 3000;
             comPort.NewLine = "\r\n";
          }
@@ -273,7 +272,6 @@ namespace AM43UpdatingUtility
             comPort.StopBits = StopBits.One;
             comPort.Handshake = Handshake.None;
             comPort.ReadTimeout = 2000;
-            comPort.ReceivedBytesThreshold = 1;
             comPort.DtrEnable = true;
             comPort.NewLine = "\r\n";
         }
