@@ -72,6 +72,7 @@ namespace AM43UpdatingUtility
             this.btnRescan.TabIndex = 1;
             this.btnRescan.Text = "Rescan";
             this.btnRescan.UseVisualStyleBackColor = true;
+            this.btnRescan.Click += new System.EventHandler(this.btnRescan_Click);
             // 
             // cbxPorts
             // 

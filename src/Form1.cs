@@ -329,6 +329,12 @@ namespace AM43UpdatingUtility
 
 
 
+        private void btnRescan_Click(object sender, EventArgs e)
+        {
+            cbxPorts.Items.Clear();
+            GetAvailableCOMs();
+        }
+
         private void btnConsole_Click(object sender, EventArgs e)
         {
             console.Show();
@@ -630,7 +636,11 @@ namespace AM43UpdatingUtility
             // the Bootload Utility...
             // ***********************************************
                                    
-            Process prcHidHelpFile = Process.Start("am43FirmwareUpdaterUtilityHelp File.pdf");     
+            // Mono's shell start of a document fails on Linux even where xdg-open is installed,
+            // so under Mono the file goes to xdg-open itself.
+            Process prcHidHelpFile = (Type.GetType("Mono.Runtime") != null)
+                ? Process.Start("xdg-open", "\"am43FirmwareUpdaterUtilityHelp File.pdf\"")
+                : Process.Start("am43FirmwareUpdaterUtilityHelp File.pdf");
                                    
             // ***********************************************
             // launch the HID utility and wait for the exit..

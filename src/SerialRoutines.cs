@@ -225,6 +225,15 @@ namespace AM43UpdatingUtility
                 comPort.DiscardInBuffer();
                 GlobalClass.Connected = true;
                 comPort.DtrEnable = true;
+                // Mono never raises DataReceived, so a background thread hands waiting bytes to
+                // its handler instead.
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    SerialPort openedPort = comPort;
+                    Thread reader = new Thread(() => ReadWhileOpen(openedPort));
+                    reader.IsBackground = true;
+                    reader.Start();
+                }
                 TerminalControl.globalRef.deviceCheckTimer.Start();
             }
             catch (System.IO.IOException ioEx)
@@ -259,6 +268,32 @@ namespace AM43UpdatingUtility
                 // PortSettingUP just created.
                 comPort.DataReceived += new SerialDataReceivedEventHandler(comPort_DataReceived);
                 comPort.ErrorReceived += new SerialErrorReceivedEventHandler(comPort_ErrorReceived);
+            }
+        }
+
+        /// <summary>
+        /// Calls comPort_DataReceived whenever bytes are waiting on port, for as long as it is
+        /// open; ends quietly once it closes.
+        /// </summary>
+        private void ReadWhileOpen(SerialPort port)
+        {
+            try
+            {
+                while (port.IsOpen)
+                {
+                    if (port.BytesToRead > 0)
+                    {
+                        comPort_DataReceived(port, null);
+                    }
+                    else
+                    {
+                        Thread.Sleep(20);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                // the port was closed while it was being read
             }
         }
 
