@@ -326,8 +326,9 @@ namespace AM43UpdatingUtility
                        string timeStamp = string.Format("{0:D2}" + "_" + "{1:D2}" + "_" + "{2:D2}", CT.Hour, CT.Minute, CT.Second) + ".jpg";                
 
 
-                // Plain concatenation, so SavedConfigPath must end with a directory separator.
-                string ssPath = GlobalClass.SavedConfigPath + timeStamp;
+                // The capture goes inside SavedConfigPath, which is created when it is missing.
+                Directory.CreateDirectory(GlobalClass.SavedConfigPath);
+                string ssPath = Path.Combine(GlobalClass.SavedConfigPath, timeStamp);
 
 
                             // The file is written before the overwrite prompt, so it exists even
