@@ -81,6 +81,7 @@ namespace AM43UpdatingUtility.Tests
         {
             Ui.Click(form, "btnConnect");
             device.WaitFor("@R");
+            Ui.WaitFor(() => !GlobalClass.QuerySent && Terminal(form).Any(l => l.StartsWith("HIGH baud: @B0")), "the whole query");
         }
 
         public static string[] Terminal(Form1 form)
@@ -91,6 +92,7 @@ namespace AM43UpdatingUtility.Tests
         public static void Send(Form1 form, string command)
         {
             Ui.Run(() => Ui.Field<ListBox>(form, "lbxControls").SelectedItem = command);
+            Ui.Raise(form, "lbxControls_Click");
             Ui.Click(form, "btnSendCommand");
         }
 

@@ -77,9 +77,27 @@ namespace AM43UpdatingUtility.Tests
             Run(() => Field<Button>(owner, button).PerformClick());
         }
 
+        /// <summary>Raises one of the form's own event handlers, as a click on a list does.</summary>
+        public static void Raise(object owner, string handler)
+        {
+            Run(() => owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { owner, EventArgs.Empty }));
+        }
+
         public static T OpenForm<T>() where T : Form
         {
             return Run(() => Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible));
+        }
+
+        /// <summary>Waits for a file dialog, types the path into it and presses the button.</summary>
+        public static void AnswerFile(string path, string button)
+        {
+            Form dialog = null;
+            WaitFor(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible)) != null, "a file dialog");
+            Run(() =>
+            {
+                dialog.Controls.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                dialog.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+            });
         }
 
         /// <summary>
