@@ -78,8 +78,10 @@ namespace AM43UpdatingUtility.Tests
                     Ui.WaitFor(() => DataLines(form) > 0, "a data line");
                     Assert.Contains("@R", App.Terminal(form));
                     Ui.Run(() => { for (int i = 0; i < 130; i++) form.SendUpdateToTerminal("line " + i); });
-                    Assert.Equal(120, App.Terminal(form).Length);
-                    Assert.Equal("line 129", App.Terminal(form).Last());
+                    string[] terminal = App.Terminal(form);
+                    Assert.Equal(120, terminal.Length);
+                    Assert.Contains("line 129", terminal);
+                    Assert.DoesNotContain("line 0", terminal);
                     Ui.Click(form, "btnClear");
                     Assert.Empty(App.Terminal(form));
                 }
