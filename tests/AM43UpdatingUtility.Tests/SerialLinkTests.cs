@@ -202,26 +202,26 @@ namespace AM43UpdatingUtility.Tests
         }
 
         [Fact]
-        public void Rescan_lists_a_port_that_appeared_after_the_start()
+        public void Rescan_lists_a_port_that_appeared_after_the_start_and_keeps_the_chosen_one()
         {
             const string later = "/dev/ttyUSB79";
-            Form1 form;
             using (var device = new Am43())
             {
-                form = App.Start();
-            }
-            try
-            {
-                Assert.DoesNotContain(later, Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").Items.Cast<string>().ToArray()));
-                using (var device = new Am43(later))
+                Form1 form = App.Start();
+                try
                 {
-                    Ui.Click(form, "btnRescan");
-                    Assert.Contains(later, Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").Items.Cast<string>().ToArray()));
+                    Assert.DoesNotContain(later, Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").Items.Cast<string>().ToArray()));
+                    using (var laterDevice = new Am43(later))
+                    {
+                        Ui.Click(form, "btnRescan");
+                        Assert.Contains(later, Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").Items.Cast<string>().ToArray()));
+                        Assert.Equal(Am43.Port, Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").Text));
+                    }
                 }
-            }
-            finally
-            {
-                App.Stop(form);
+                finally
+                {
+                    App.Stop(form);
+                }
             }
         }
 
