@@ -77,6 +77,23 @@ namespace AM43UpdatingUtility.Tests
             });
         }
 
+        /// <summary>Runs a job on the main window with the AM43 stand-in on its port.</summary>
+        public static void With(Action<Form1, Am43> job)
+        {
+            using (var device = new Am43())
+            {
+                Form1 form = Start();
+                try
+                {
+                    job(form, device);
+                }
+                finally
+                {
+                    Stop(form);
+                }
+            }
+        }
+
         public static void Connect(Form1 form, Am43 device)
         {
             Ui.Click(form, "btnConnect");

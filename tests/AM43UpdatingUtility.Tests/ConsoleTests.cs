@@ -21,27 +21,19 @@ namespace AM43UpdatingUtility.Tests
         [Fact]
         public void Console_shows_the_query_clears_hides_and_shows_again()
         {
-            using (var device = new Am43())
+            App.With((form, device) =>
             {
-                Form1 form = App.Start();
-                try
-                {
-                    App.Connect(form, device);
-                    extConsole console = OpenConsole(form);
-                    Assert.Contains(",info,: Query Printout  :,AM43 Digitizer (1234) v1.02\n", Ui.Run(() => console.rtfConsole.Text));
-                    Ui.Click(console, "btnClearConsole");
-                    Assert.Equal("", Ui.Run(() => console.rtfConsole.Text));
-                    Ui.Click(console, "btnHide");
-                    Assert.False(Ui.Run(() => console.Visible));
-                    OpenConsole(form);
-                    Ui.Run(() => console.Close());
-                    Assert.False(Ui.Run(() => console.Visible || console.IsDisposed));
-                }
-                finally
-                {
-                    App.Stop(form);
-                }
-            }
+            App.Connect(form, device);
+            extConsole console = OpenConsole(form);
+            Assert.Contains(",info,: Query Printout  :,AM43 Digitizer (1234) v1.02\n", Ui.Run(() => console.rtfConsole.Text));
+            Ui.Click(console, "btnClearConsole");
+            Assert.Equal("", Ui.Run(() => console.rtfConsole.Text));
+            Ui.Click(console, "btnHide");
+            Assert.False(Ui.Run(() => console.Visible));
+            OpenConsole(form);
+            Ui.Run(() => console.Close());
+            Assert.False(Ui.Run(() => console.Visible || console.IsDisposed));
+            });
         }
 
         [Fact]
@@ -49,52 +41,36 @@ namespace AM43UpdatingUtility.Tests
         {
             string log = Path.Combine(Path.GetTempPath(), "am43-console-log.txt");
             File.Delete(log);
-            using (var device = new Am43())
+            App.With((form, device) =>
             {
-                Form1 form = App.Start();
-                try
-                {
-                    extConsole console = OpenConsole(form);
-                    Ui.Post(() => Ui.Field<CheckBox>(console, "cbxSaveConsole").Checked = true);
-                    Ui.AnswerFile(log, "Save");
-                    Ui.WaitFor(() => Ui.Field<System.Windows.Forms.Timer>(console, "timer1").Enabled, "the log timer");
-                    string[] lines = File.ReadAllLines(log);
-                    Assert.StartsWith("Log Start Time: " + DateTime.Now.ToShortDateString(), lines[0]);
-                    Assert.Equal("--------------", lines[1]);
-                    Ui.Run(() => Ui.Field<CheckBox>(console, "cbxSaveConsole").Checked = false);
-                    Assert.False(Ui.Run(() => Ui.Field<System.Windows.Forms.Timer>(console, "timer1").Enabled));
-                }
-                finally
-                {
-                    App.Stop(form);
-                }
-            }
+            extConsole console = OpenConsole(form);
+            Ui.Post(() => Ui.Field<CheckBox>(console, "cbxSaveConsole").Checked = true);
+            Ui.AnswerFile(log, "Save");
+            Ui.WaitFor(() => Ui.Field<System.Windows.Forms.Timer>(console, "timer1").Enabled, "the log timer");
+            string[] lines = File.ReadAllLines(log);
+            Assert.StartsWith("Log Start Time: " + DateTime.Now.ToShortDateString(), lines[0]);
+            Assert.Equal("--------------", lines[1]);
+            Ui.Run(() => Ui.Field<CheckBox>(console, "cbxSaveConsole").Checked = false);
+            Assert.False(Ui.Run(() => Ui.Field<System.Windows.Forms.Timer>(console, "timer1").Enabled));
+            });
         }
 
         [Fact]
         public void Screenshot_is_saved_inside_SavedConfigPath_and_a_second_one_asks_first()
         {
-            using (var device = new Am43())
+            App.With((form, device) =>
             {
-                Form1 form = App.Start();
-                try
-                {
-                    extConsole console = OpenConsole(form);
-                    Ui.Click(console, "btnEmail");
-                    Ui.Click(console, "btnGetShot");
-                    string shot = Ui.Run(() => Ui.Field<Label>(console, "lblScreenshot").Text);
-                    Assert.Equal(GlobalClass.SavedConfigPath, Path.GetDirectoryName(shot));
-                    Assert.True(new FileInfo(shot).Length > 0);
-                    Thread.Sleep(1100);
-                    Ui.Post(() => Ui.Field<Button>(console, "btnGetShot").PerformClick());
-                    Assert.StartsWith("Continuing will overwrite", Ui.Answer("Yes"));
-                    Ui.WaitFor(() => Ui.Field<Label>(console, "lblScreenshot").Text != shot, "the new screenshot");
-                }
-                finally
-                {
-                    App.Stop(form);
-                }
-            }
+            extConsole console = OpenConsole(form);
+            Ui.Click(console, "btnEmail");
+            Ui.Click(console, "btnGetShot");
+            string shot = Ui.Run(() => Ui.Field<Label>(console, "lblScreenshot").Text);
+            Assert.Equal(GlobalClass.SavedConfigPath, Path.GetDirectoryName(shot));
+            Assert.True(new FileInfo(shot).Length > 0);
+            Thread.Sleep(1100);
+            Ui.Post(() => Ui.Field<Button>(console, "btnGetShot").PerformClick());
+            Assert.StartsWith("Continuing will overwrite", Ui.Answer("Yes"));
+            Ui.WaitFor(() => Ui.Field<Label>(console, "lblScreenshot").Text != shot, "the new screenshot");
+            });
         }
 
         [Fact]
@@ -151,26 +127,18 @@ namespace AM43UpdatingUtility.Tests
         [Fact]
         public void An_unreachable_server_or_a_wrong_address_shows_the_message_and_sends_nothing()
         {
-            using (var device = new Am43())
+            App.With((form, device) =>
             {
-                Form1 form = App.Start();
-                try
-                {
-                    extConsole console = OpenConsole(form);
-                    Ui.Click(console, "btnEmail");
-                    Ui.Run(() => Ui.Field<TextBox>(console, "tbxEmailAddress").Text = "user@example.org");
-                    Ui.Post(() => Ui.Field<Button>(console, "btnSendEmail").PerformClick());
-                    Assert.StartsWith("Cannot send message: ", Ui.Answer("OK", 30));
-                    Ui.Run(() => Ui.Field<TextBox>(console, "tbxEmailAddress").Text = "not an address");
-                    Ui.Post(() => Ui.Field<Button>(console, "btnSendEmail").PerformClick());
-                    Assert.StartsWith("Cannot send message: ", Ui.Answer("OK", 30));
-                    Assert.Equal("Close Email Utility", Ui.Run(() => Ui.Field<Button>(console, "btnEmail").Text));
-                }
-                finally
-                {
-                    App.Stop(form);
-                }
-            }
+            extConsole console = OpenConsole(form);
+            Ui.Click(console, "btnEmail");
+            Ui.Run(() => Ui.Field<TextBox>(console, "tbxEmailAddress").Text = "user@example.org");
+            Ui.Post(() => Ui.Field<Button>(console, "btnSendEmail").PerformClick());
+            Assert.StartsWith("Cannot send message: ", Ui.Answer("OK", 30));
+            Ui.Run(() => Ui.Field<TextBox>(console, "tbxEmailAddress").Text = "not an address");
+            Ui.Post(() => Ui.Field<Button>(console, "btnSendEmail").PerformClick());
+            Assert.StartsWith("Cannot send message: ", Ui.Answer("OK", 30));
+            Assert.Equal("Close Email Utility", Ui.Run(() => Ui.Field<Button>(console, "btnEmail").Text));
+            });
         }
     }
 }

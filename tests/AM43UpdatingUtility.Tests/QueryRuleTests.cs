@@ -28,25 +28,17 @@ namespace AM43UpdatingUtility.Tests
         [Fact]
         public void Stored_settings_are_the_last_word_of_each_line_and_a_reply_without_USER_stores_nothing()
         {
-            using (var device = new Am43())
+            App.With((form, device) =>
             {
-                Form1 form = App.Start();
-                try
-                {
-                    Log("DATA 000001 000037", "AM43 Digitizer (5678) v1.02", "HIGH baud 19200", "IN1 baud 9600", "OUT talk Enabled", "Error reporting OFF", "**USER settings", "HIGH baud: @B0 4800");
-                    Ui.Run(() => ProcessQueryCommand.globalRef.StoreCurrentQuerySettings());
-                    Assert.Equal(new[] { "5678", "19200", "9600", "True", "False" }, Settings());
-                    Assert.Equal("19200", Properties.Settings.Default.HighBaud);
+            Log("DATA 000001 000037", "AM43 Digitizer (5678) v1.02", "HIGH baud 19200", "IN1 baud 9600", "OUT talk Enabled", "Error reporting OFF", "**USER settings", "HIGH baud: @B0 4800");
+            Ui.Run(() => ProcessQueryCommand.globalRef.StoreCurrentQuerySettings());
+            Assert.Equal(new[] { "5678", "19200", "9600", "True", "False" }, Settings());
+            Assert.Equal("19200", Properties.Settings.Default.HighBaud);
 
-                    Log("AM43 Digitizer (1111) v1.02", "HIGH baud 4800", "IN1 baud 4800", "OUT talk Disabled", "Error reporting ON");
-                    Ui.Run(() => ProcessQueryCommand.globalRef.StoreCurrentQuerySettings());
-                    Assert.Equal(new[] { "5678", "19200", "9600", "True", "False" }, Settings());
-                }
-                finally
-                {
-                    App.Stop(form);
-                }
-            }
+            Log("AM43 Digitizer (1111) v1.02", "HIGH baud 4800", "IN1 baud 4800", "OUT talk Disabled", "Error reporting ON");
+            Ui.Run(() => ProcessQueryCommand.globalRef.StoreCurrentQuerySettings());
+            Assert.Equal(new[] { "5678", "19200", "9600", "True", "False" }, Settings());
+            });
         }
 
         static string[] Settings()

@@ -11,39 +11,31 @@ namespace AM43UpdatingUtility.Tests
         [Fact]
         public void Update_stores_the_settings_bootloads_runs_the_bootloader_and_restores_them()
         {
-            using (var device = new Am43())
+            App.With((form, device) =>
             {
-                Form1 form = App.Start();
-                try
-                {
-                    App.Connect(form, device);
-                    Ui.Run(() => { foreach (string command in new[] { "@B1", "@I1", "@T0", "@E0", "@N4321" }) SerialRoutines.globalRef.SendData(command); });
-                    device.WaitFor("@N4321");
-                    int mark = device.Taken.Length;
-                    SerialPort before = SerialRoutines.globalRef.comPort;
+            App.Connect(form, device);
+            Ui.Run(() => { foreach (string command in new[] { "@B1", "@I1", "@T0", "@E0", "@N4321" }) SerialRoutines.globalRef.SendData(command); });
+            device.WaitFor("@N4321");
+            int mark = device.Taken.Length;
+            SerialPort before = SerialRoutines.globalRef.comPort;
 
-                    Ui.Click(form, "btnUpdate");
-                    Assert.StartsWith("Remove DC power from AM43.", Ui.Answer("OK"));
-                    Assert.Equal(new[] { "4321", "9600", "9600", "True", "False" }, new[] { "SerialNo", "HighBaud", "IN1Baud", "Out_Tlk", "ErrorRpt" }.Select(GlobalClass.GetQuerySettingData));
-                    Assert.Equal("4321", Properties.Settings.Default.SerialNo);
-                    Assert.Equal(new[] { "@H", "@*" }, device.Taken.Skip(mark));
-                    Assert.False(before.IsOpen);
-                    Assert.True(GlobalClass.UpdatingModeSet);
+            Ui.Click(form, "btnUpdate");
+            Assert.StartsWith("Remove DC power from AM43.", Ui.Answer("OK"));
+            Assert.Equal(new[] { "4321", "9600", "9600", "True", "False" }, new[] { "SerialNo", "HighBaud", "IN1Baud", "Out_Tlk", "ErrorRpt" }.Select(GlobalClass.GetQuerySettingData));
+            Assert.Equal("4321", Properties.Settings.Default.SerialNo);
+            Assert.Equal(new[] { "@H", "@*" }, device.Taken.Skip(mark));
+            Assert.False(before.IsOpen);
+            Assert.True(GlobalClass.UpdatingModeSet);
 
-                    Assert.Equal("AM43 Update was successful.  Please click OK to continue.", Ui.Answer("OK", 60));
-                    device.WaitFor("@>");
-                    Ui.WaitFor(() => device.Taken.Skip(mark + 2).Take(Restored.Length).SequenceEqual(Restored), "the settings to be restored");
-                    Assert.False(GlobalClass.UpdatingModeSet);
-                    Assert.True(SerialRoutines.globalRef.comPort != before && SerialRoutines.globalRef.comPort.IsOpen);
-                    Ui.WaitFor(() => App.Terminal(form).Count(l => l == "HIGH baud 9600") == 2, "the restored settings in the last query");
-                    Assert.Equal(2, App.Terminal(form).Count(l => l == "AM43 Digitizer (4321) v1.02"));
-                    Assert.Equal(2, App.Terminal(form).Count(l => l == "OUT talk Enabled"));
-                }
-                finally
-                {
-                    App.Stop(form);
-                }
-            }
+            Assert.Equal("AM43 Update was successful.  Please click OK to continue.", Ui.Answer("OK", 60));
+            device.WaitFor("@>");
+            Ui.WaitFor(() => device.Taken.Skip(mark + 2).Take(Restored.Length).SequenceEqual(Restored), "the settings to be restored");
+            Assert.False(GlobalClass.UpdatingModeSet);
+            Assert.True(SerialRoutines.globalRef.comPort != before && SerialRoutines.globalRef.comPort.IsOpen);
+            Ui.WaitFor(() => App.Terminal(form).Count(l => l == "HIGH baud 9600") == 2, "the restored settings in the last query");
+            Assert.Equal(2, App.Terminal(form).Count(l => l == "AM43 Digitizer (4321) v1.02"));
+            Assert.Equal(2, App.Terminal(form).Count(l => l == "OUT talk Enabled"));
+            });
         }
 
         [Fact]
