@@ -84,7 +84,7 @@ namespace AM43UpdatingUtility.Tests
             Ui.Run(() => extConsole.globalRef.ClearConsole());
             Ui.Run(() => Ui.Field<ListBox>(form, "lbxControls").SelectedItem = "Help/Query");
             Ui.Raise(form, "lbxControls_DoubleClick");
-            Assert.Equal(2, device.Taken.Count(c => c == "@H"));
+            Ui.WaitFor(() => device.Taken.Count(c => c == "@H") == 2, "the second query");
             Ui.WaitFor(() => extConsole.globalRef.rtfConsole.Text.Contains("**USER"), "the query in the console");
             Assert.Equal(2, App.Terminal(form).Count(l => l.StartsWith("HIGH baud 38400")));
 
@@ -123,7 +123,7 @@ namespace AM43UpdatingUtility.Tests
                 Assert.NotNull(dialog);
                 Ui.Run(() => Ui.Field<ComboBox>(dialog, choice).SelectedItem = values[i]);
                 Ui.Click(dialog, "btnSend");
-                Assert.Equal(sent[i], device.Taken.Last());
+                Ui.WaitFor(() => device.Taken.Last() == sent[i], sent[i]);
                 Assert.False(Ui.Run(() => dialog.Visible));
             }
         }

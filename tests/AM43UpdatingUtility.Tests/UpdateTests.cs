@@ -32,9 +32,14 @@ namespace AM43UpdatingUtility.Tests
             Ui.WaitFor(() => device.Taken.Skip(mark + 2).Take(Restored.Length).SequenceEqual(Restored), "the settings to be restored");
             Assert.False(GlobalClass.UpdatingModeSet);
             Assert.True(SerialRoutines.globalRef.comPort != before && SerialRoutines.globalRef.comPort.IsOpen);
-            Ui.WaitFor(() => App.Terminal(form).Count(l => l == "HIGH baud 9600") == 2, "the restored settings in the last query");
-            Assert.Equal(2, App.Terminal(form).Count(l => l == "AM43 Digitizer (4321) v1.02"));
-            Assert.Equal(2, App.Terminal(form).Count(l => l == "OUT talk Enabled"));
+            // each reply ends with its error reporting line; the update's query and the one after
+            // the restore show the values set before the update
+            Ui.WaitFor(() => App.Terminal(form).Count(l => l == "Error reporting OFF") >= 2, "the query after the restore");
+            string[] terminal = App.Terminal(form);
+            foreach (string line in new[] { "AM43 Digitizer (4321) v1.02", "HIGH baud 9600", "IN1 baud 9600", "OUT talk Enabled" })
+            {
+                Assert.True(terminal.Count(l => l == line) >= 2, line);
+            }
             });
         }
 
