@@ -83,42 +83,42 @@ namespace AM43UpdatingUtility.Tests
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;
             using (Process server = Process.Start(start))
-            using (var device = new Am43())
             {
                 server.OutputDataReceived += (s, e) => { lock (received) received.AppendLine(e.Data); };
                 server.BeginOutputReadLine();
                 Thread.Sleep(1500);
-                Form1 form = App.Start();
                 try
                 {
-                    extConsole console = OpenConsole(form);
-                    int collapsed = Ui.Run(() => console.Height);
-                    Ui.Click(console, "btnEmail");
-                    Assert.True(Ui.Run(() => console.Height) > collapsed);
-                    Ui.Post(() => Ui.Field<Button>(console, "btnBrowse").PerformClick());
-                    Ui.AnswerFile(config, "Open");
-                    Ui.WaitFor(() => Ui.Field<Label>(console, "lblConfigFile").Text == config, "the config file's path");
-                    Ui.Run(() =>
+                    App.With((form, device) =>
                     {
-                        Ui.Field<TextBox>(console, "tbxEmailAddress").Text = "user@example.org";
-                        Ui.Field<TextBox>(console, "tbxSubj").Text = "AM43 question";
-                        console.rtfComment.Text = "The data lines stopped.";
-                        console.rtfConsole.Text = "console line one";
+                        extConsole console = OpenConsole(form);
+                        int collapsed = Ui.Run(() => console.Height);
+                        Ui.Click(console, "btnEmail");
+                        Assert.True(Ui.Run(() => console.Height) > collapsed);
+                        Ui.Post(() => Ui.Field<Button>(console, "btnBrowse").PerformClick());
+                        Ui.AnswerFile(config, "Open");
+                        Ui.WaitFor(() => Ui.Field<Label>(console, "lblConfigFile").Text == config, "the config file's path");
+                        Ui.Run(() =>
+                        {
+                            Ui.Field<TextBox>(console, "tbxEmailAddress").Text = "user@example.org";
+                            Ui.Field<TextBox>(console, "tbxSubj").Text = "AM43 question";
+                            console.rtfComment.Text = "The data lines stopped.";
+                            console.rtfConsole.Text = "console line one";
+                        });
+                        Ui.Post(() => Ui.Field<Button>(console, "btnSendEmail").PerformClick());
+                        Assert.Equal("Email Sent Successfully!!", Ui.Answer("OK", 30));
+                        Ui.WaitFor(() => received.ToString().Contains("console line one"), "the mail at the server");
+                        string mail = received.ToString();
+                        Assert.Contains("To: support@vendor.example", mail);
+                        Assert.Contains("User's Comment: The data lines stopped.", mail);
+                        Assert.Contains("Screenshot: No Screenshot File Attached!", mail);
+                        Assert.Contains("am43.cfg", mail);
+                        Ui.WaitFor(() => console.rtfConsole.Text == "" && Ui.Field<Button>(console, "btnEmail").Text == "Open Email Utility", "the panel to close");
+                        Assert.InRange(Ui.Run(() => console.Height), collapsed - 5, collapsed + 5);
                     });
-                    Ui.Post(() => Ui.Field<Button>(console, "btnSendEmail").PerformClick());
-                    Assert.Equal("Email Sent Successfully!!", Ui.Answer("OK", 30));
-                    Ui.WaitFor(() => received.ToString().Contains("console line one"), "the mail at the server");
-                    string mail = received.ToString();
-                    Assert.Contains("To: support@vendor.example", mail);
-                    Assert.Contains("User's Comment: The data lines stopped.", mail);
-                    Assert.Contains("Screenshot: No Screenshot File Attached!", mail);
-                    Assert.Contains("am43.cfg", mail);
-                    Ui.WaitFor(() => console.rtfConsole.Text == "" && Ui.Field<Button>(console, "btnEmail").Text == "Open Email Utility", "the panel to close");
-                    Assert.InRange(Ui.Run(() => console.Height), collapsed - 5, collapsed + 5);
                 }
                 finally
                 {
-                    App.Stop(form);
                     server.Kill();
                 }
             }

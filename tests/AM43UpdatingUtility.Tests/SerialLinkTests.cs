@@ -133,10 +133,9 @@ namespace AM43UpdatingUtility.Tests
         {
             FieldInfo utilityMode = typeof(GlobalClass).GetField("_utilityMode", BindingFlags.Static | BindingFlags.NonPublic);
             utilityMode.SetValue(null, true);
-            using (var device = new Am43())
+            try
             {
-                Form1 form = App.Start();
-                try
+                App.With((form, device) =>
                 {
                     Assert.True(Ui.Run(() => Ui.Field<Panel>(form, "pnlUtility").Visible));
                     App.Connect(form, device);
@@ -152,12 +151,11 @@ namespace AM43UpdatingUtility.Tests
                     Ui.Click(form, "btnTalker");
                     device.WaitFor("$TTTTTTTTTTTTTTTTTTTTTTTTTTTTTTTTTTTTTTTTTTTTT");
                     Assert.Equal(3, device.Taken.Count(c => c.StartsWith("$")));
-                }
-                finally
-                {
-                    App.Stop(form);
-                    utilityMode.SetValue(null, false);
-                }
+                });
+            }
+            finally
+            {
+                utilityMode.SetValue(null, false);
             }
         }
 
