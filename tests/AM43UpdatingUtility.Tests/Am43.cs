@@ -96,7 +96,7 @@ namespace AM43UpdatingUtility.Tests
 
         public static void Connect(Form1 form, Am43 device)
         {
-            Ui.Click(form, "btnConnect");
+            Ui.Post(() => form.btnConnect.PerformClick());
             device.WaitFor("@R");
             Ui.WaitFor(() => !GlobalClass.QuerySent && Terminal(form).Any(l => l.StartsWith("HIGH baud: @B0")), "the whole query");
         }

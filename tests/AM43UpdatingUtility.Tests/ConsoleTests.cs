@@ -23,16 +23,16 @@ namespace AM43UpdatingUtility.Tests
         {
             App.With((form, device) =>
             {
-            App.Connect(form, device);
-            extConsole console = OpenConsole(form);
-            Assert.Contains(",info,: Query Printout  :,AM43 Digitizer (1234) v1.02\n", Ui.Run(() => console.rtfConsole.Text));
-            Ui.Click(console, "btnClearConsole");
-            Assert.Equal("", Ui.Run(() => console.rtfConsole.Text));
-            Ui.Click(console, "btnHide");
-            Assert.False(Ui.Run(() => console.Visible));
-            OpenConsole(form);
-            Ui.Run(() => console.Close());
-            Assert.False(Ui.Run(() => console.Visible || console.IsDisposed));
+                App.Connect(form, device);
+                extConsole console = OpenConsole(form);
+                Assert.Contains(",info,: Query Printout  :,AM43 Digitizer (1234) v1.02\n", Ui.Run(() => console.rtfConsole.Text));
+                Ui.Click(console, "btnClearConsole");
+                Assert.Equal("", Ui.Run(() => console.rtfConsole.Text));
+                Ui.Click(console, "btnHide");
+                Assert.False(Ui.Run(() => console.Visible));
+                OpenConsole(form);
+                Ui.Run(() => console.Close());
+                Assert.False(Ui.Run(() => console.Visible || console.IsDisposed));
             });
         }
 
@@ -43,15 +43,15 @@ namespace AM43UpdatingUtility.Tests
             File.Delete(log);
             App.With((form, device) =>
             {
-            extConsole console = OpenConsole(form);
-            Ui.Post(() => Ui.Field<CheckBox>(console, "cbxSaveConsole").Checked = true);
-            Ui.AnswerFile(log, "Save");
-            Ui.WaitFor(() => Ui.Field<System.Windows.Forms.Timer>(console, "timer1").Enabled, "the log timer");
-            string[] lines = File.ReadAllLines(log);
-            Assert.StartsWith("Log Start Time: " + DateTime.Now.ToShortDateString(), lines[0]);
-            Assert.Equal("--------------", lines[1]);
-            Ui.Run(() => Ui.Field<CheckBox>(console, "cbxSaveConsole").Checked = false);
-            Assert.False(Ui.Run(() => Ui.Field<System.Windows.Forms.Timer>(console, "timer1").Enabled));
+                extConsole console = OpenConsole(form);
+                Ui.Post(() => Ui.Field<CheckBox>(console, "cbxSaveConsole").Checked = true);
+                Ui.AnswerFile(log, "Save");
+                Ui.WaitFor(() => Ui.Field<System.Windows.Forms.Timer>(console, "timer1").Enabled, "the log timer");
+                string[] lines = File.ReadAllLines(log);
+                Assert.StartsWith("Log Start Time: " + DateTime.Now.ToShortDateString(), lines[0]);
+                Assert.Equal("--------------", lines[1]);
+                Ui.Run(() => Ui.Field<CheckBox>(console, "cbxSaveConsole").Checked = false);
+                Assert.False(Ui.Run(() => Ui.Field<System.Windows.Forms.Timer>(console, "timer1").Enabled));
             });
         }
 
@@ -60,16 +60,16 @@ namespace AM43UpdatingUtility.Tests
         {
             App.With((form, device) =>
             {
-            extConsole console = OpenConsole(form);
-            Ui.Click(console, "btnEmail");
-            Ui.Click(console, "btnGetShot");
-            string shot = Ui.Run(() => Ui.Field<Label>(console, "lblScreenshot").Text);
-            Assert.Equal(GlobalClass.SavedConfigPath, Path.GetDirectoryName(shot));
-            Assert.True(new FileInfo(shot).Length > 0);
-            Thread.Sleep(1100);
-            Ui.Post(() => Ui.Field<Button>(console, "btnGetShot").PerformClick());
-            Assert.StartsWith("Continuing will overwrite", Ui.Answer("Yes"));
-            Ui.WaitFor(() => Ui.Field<Label>(console, "lblScreenshot").Text != shot, "the new screenshot");
+                extConsole console = OpenConsole(form);
+                Ui.Click(console, "btnEmail");
+                Ui.Click(console, "btnGetShot");
+                string shot = Ui.Run(() => Ui.Field<Label>(console, "lblScreenshot").Text);
+                Assert.Equal(GlobalClass.SavedConfigPath, Path.GetDirectoryName(shot));
+                Assert.True(new FileInfo(shot).Length > 0);
+                Thread.Sleep(1100);
+                Ui.Post(() => Ui.Field<Button>(console, "btnGetShot").PerformClick());
+                Assert.StartsWith("Continuing will overwrite", Ui.Answer("Yes"));
+                Ui.WaitFor(() => Ui.Field<Label>(console, "lblScreenshot").Text != shot, "the new screenshot");
             });
         }
 
@@ -129,15 +129,15 @@ namespace AM43UpdatingUtility.Tests
         {
             App.With((form, device) =>
             {
-            extConsole console = OpenConsole(form);
-            Ui.Click(console, "btnEmail");
-            Ui.Run(() => Ui.Field<TextBox>(console, "tbxEmailAddress").Text = "user@example.org");
-            Ui.Post(() => Ui.Field<Button>(console, "btnSendEmail").PerformClick());
-            Assert.StartsWith("Cannot send message: ", Ui.Answer("OK", 30));
-            Ui.Run(() => Ui.Field<TextBox>(console, "tbxEmailAddress").Text = "not an address");
-            Ui.Post(() => Ui.Field<Button>(console, "btnSendEmail").PerformClick());
-            Assert.StartsWith("Cannot send message: ", Ui.Answer("OK", 30));
-            Assert.Equal("Close Email Utility", Ui.Run(() => Ui.Field<Button>(console, "btnEmail").Text));
+                extConsole console = OpenConsole(form);
+                Ui.Click(console, "btnEmail");
+                Ui.Run(() => Ui.Field<TextBox>(console, "tbxEmailAddress").Text = "user@example.org");
+                Ui.Post(() => Ui.Field<Button>(console, "btnSendEmail").PerformClick());
+                Assert.StartsWith("Cannot send message: ", Ui.Answer("OK", 30));
+                Ui.Run(() => Ui.Field<TextBox>(console, "tbxEmailAddress").Text = "not an address");
+                Ui.Post(() => Ui.Field<Button>(console, "btnSendEmail").PerformClick());
+                Assert.StartsWith("Cannot send message: ", Ui.Answer("OK", 30));
+                Assert.Equal("Close Email Utility", Ui.Run(() => Ui.Field<Button>(console, "btnEmail").Text));
             });
         }
     }

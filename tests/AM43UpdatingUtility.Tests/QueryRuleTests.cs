@@ -30,14 +30,14 @@ namespace AM43UpdatingUtility.Tests
         {
             App.With((form, device) =>
             {
-            Log("DATA 000001 000037", "AM43 Digitizer (5678) v1.02", "HIGH baud 19200", "IN1 baud 9600", "OUT talk Enabled", "Error reporting OFF", "**USER settings", "HIGH baud: @B0 4800");
-            Ui.Run(() => ProcessQueryCommand.globalRef.StoreCurrentQuerySettings());
-            Assert.Equal(new[] { "5678", "19200", "9600", "True", "False" }, Settings());
-            Assert.Equal("19200", Properties.Settings.Default.HighBaud);
+                Log("DATA 000001 000037", "AM43 Digitizer (5678) v1.02", "HIGH baud 19200", "IN1 baud 9600", "OUT talk Enabled", "Error reporting OFF", "**USER settings", "HIGH baud: @B0 4800");
+                Ui.Run(() => ProcessQueryCommand.globalRef.StoreCurrentQuerySettings());
+                Assert.Equal(new[] { "5678", "19200", "9600", "True", "False" }, Settings());
+                Assert.Equal("19200", Properties.Settings.Default.HighBaud);
 
-            Log("AM43 Digitizer (1111) v1.02", "HIGH baud 4800", "IN1 baud 4800", "OUT talk Disabled", "Error reporting ON");
-            Ui.Run(() => ProcessQueryCommand.globalRef.StoreCurrentQuerySettings());
-            Assert.Equal(new[] { "5678", "19200", "9600", "True", "False" }, Settings());
+                Log("AM43 Digitizer (1111) v1.02", "HIGH baud 4800", "IN1 baud 4800", "OUT talk Disabled", "Error reporting ON");
+                Ui.Run(() => ProcessQueryCommand.globalRef.StoreCurrentQuerySettings());
+                Assert.Equal(new[] { "5678", "19200", "9600", "True", "False" }, Settings());
             });
         }
 

@@ -21,16 +21,16 @@ namespace AM43UpdatingUtility.Tests
         {
             App.With((form, device) =>
             {
-            App.Connect(form, device);
-            Assert.Equal(new[] { "@H", "@R" }, device.Taken);
-            Assert.Equal("1234", GlobalClass.GetQuerySettingData("SerialNo"));
-            Assert.Contains(App.Terminal(form), l => l.Contains("AM43 Digitizer (1234) v1.02"));
-            Assert.True(Ui.Run(() => Ui.Field<Button>(form, "btnUpdate").Enabled && Ui.Field<Panel>(form, "pnlControls").Enabled));
+                App.Connect(form, device);
+                Assert.Equal(new[] { "@H", "@R" }, device.Taken);
+                Assert.Equal("1234", GlobalClass.GetQuerySettingData("SerialNo"));
+                Assert.Contains(App.Terminal(form), l => l.Contains("AM43 Digitizer (1234) v1.02"));
+                Assert.True(Ui.Run(() => Ui.Field<Button>(form, "btnUpdate").Enabled && Ui.Field<Panel>(form, "pnlControls").Enabled));
 
-            Ui.Click(form, "btnConnect");
-            Ui.WaitFor(() => !SerialRoutines.globalRef.comPort.IsOpen, "the port to close");
-            Assert.False(Ui.Run(() => Ui.Field<Button>(form, "btnUpdate").Enabled || Ui.Field<Panel>(form, "pnlControls").Enabled));
-            Assert.Equal("Connect", Ui.Run(() => form.btnConnect.Text));
+                Ui.Click(form, "btnConnect");
+                Ui.WaitFor(() => !SerialRoutines.globalRef.comPort.IsOpen, "the port to close");
+                Assert.False(Ui.Run(() => Ui.Field<Button>(form, "btnUpdate").Enabled || Ui.Field<Panel>(form, "pnlControls").Enabled));
+                Assert.Equal("Connect", Ui.Run(() => form.btnConnect.Text));
             });
         }
 
@@ -41,12 +41,12 @@ namespace AM43UpdatingUtility.Tests
             File.Delete(broken);
             App.With((form, device) =>
             {
-            Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").Items.Add(broken));
-            Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").SelectedItem = broken);
-            Ui.Post(() => form.btnConnect.PerformClick());
-            Assert.Equal(broken + " cannot be opened", Ui.Answer("OK"));
-            Assert.StartsWith("Ensure that no other devices", Ui.Answer("OK"));
-            Ui.WaitFor(() => form.btnConnect.Text == "Connect" && !Ui.Field<Panel>(form, "pnlControls").Enabled, "Connect again");
+                Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").Items.Add(broken));
+                Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").SelectedItem = broken);
+                Ui.Post(() => form.btnConnect.PerformClick());
+                Assert.Equal(broken + " cannot be opened", Ui.Answer("OK"));
+                Assert.StartsWith("Ensure that no other devices", Ui.Answer("OK"));
+                Ui.WaitFor(() => form.btnConnect.Text == "Connect" && !Ui.Field<Panel>(form, "pnlControls").Enabled, "Connect again");
             });
         }
 
@@ -55,16 +55,16 @@ namespace AM43UpdatingUtility.Tests
         {
             App.With((form, device) =>
             {
-            App.Connect(form, device);
-            Ui.WaitFor(() => DataLines(form) > 0, "a data line");
-            Assert.Contains("@R", App.Terminal(form));
-            Ui.Run(() => { for (int i = 0; i < 130; i++) form.SendUpdateToTerminal("line " + i); });
-            string[] terminal = App.Terminal(form);
-            Assert.Equal(120, terminal.Length);
-            Assert.Contains("line 129", terminal);
-            Assert.DoesNotContain("line 0", terminal);
-            Ui.Click(form, "btnClear");
-            Assert.Empty(App.Terminal(form));
+                App.Connect(form, device);
+                Ui.WaitFor(() => DataLines(form) > 0, "a data line");
+                Assert.Contains("@R", App.Terminal(form));
+                Ui.Run(() => { for (int i = 0; i < 130; i++) form.SendUpdateToTerminal("line " + i); });
+                string[] terminal = App.Terminal(form);
+                Assert.Equal(120, terminal.Length);
+                Assert.Contains("line 129", terminal);
+                Assert.DoesNotContain("line 0", terminal);
+                Ui.Click(form, "btnClear");
+                Assert.Empty(App.Terminal(form));
             });
         }
 
@@ -73,23 +73,23 @@ namespace AM43UpdatingUtility.Tests
         {
             App.With((form, device) =>
             {
-            App.Connect(form, device);
-            App.Send(form, "Stop Data");
-            device.WaitFor("@S");
-            Thread.Sleep(1500);
-            int stopped = DataLines(form);
-            Thread.Sleep(2000);
-            Assert.Equal(stopped, DataLines(form));
+                App.Connect(form, device);
+                App.Send(form, "Stop Data");
+                device.WaitFor("@S");
+                Thread.Sleep(1500);
+                int stopped = DataLines(form);
+                Thread.Sleep(2000);
+                Assert.Equal(stopped, DataLines(form));
 
-            Ui.Run(() => extConsole.globalRef.ClearConsole());
-            Ui.Run(() => Ui.Field<ListBox>(form, "lbxControls").SelectedItem = "Help/Query");
-            Ui.Raise(form, "lbxControls_DoubleClick");
-            Ui.WaitFor(() => device.Taken.Count(c => c == "@H") == 2, "the second query");
-            Ui.WaitFor(() => extConsole.globalRef.rtfConsole.Text.Contains("**USER"), "the query in the console");
-            Assert.Equal(2, App.Terminal(form).Count(l => l.StartsWith("HIGH baud 38400")));
+                Ui.Run(() => extConsole.globalRef.ClearConsole());
+                Ui.Run(() => Ui.Field<ListBox>(form, "lbxControls").SelectedItem = "Help/Query");
+                Ui.Raise(form, "lbxControls_DoubleClick");
+                Ui.WaitFor(() => device.Taken.Count(c => c == "@H") == 2, "the second query");
+                Ui.WaitFor(() => extConsole.globalRef.rtfConsole.Text.Contains("**USER"), "the query in the console");
+                Assert.Equal(2, App.Terminal(form).Count(l => l.StartsWith("HIGH baud 38400")));
 
-            App.Send(form, "Reset/Restart");
-            Ui.WaitFor(() => DataLines(form) > stopped, "data lines again");
+                App.Send(form, "Reset/Restart");
+                Ui.WaitFor(() => DataLines(form) > stopped, "data lines again");
             });
         }
 
@@ -98,19 +98,19 @@ namespace AM43UpdatingUtility.Tests
         {
             App.With((form, device) =>
             {
-            App.Connect(form, device);
-            Choose<ErrorReport>(form, "Error Reporting", "cbxErrorReport", new[] { "ON", "OFF" }, new[] { "@E1", "@E0" }, device);
-            Choose<HIGHBaud>(form, "(INh/OUTh) Baud", "cbxHighBaud", new[] { "38400", "19200", "4800", "9600" }, new[] { "@B3", "@B2", "@B0", "@B1" }, device);
-            Choose<INputBaudSet>(form, "In1 Baud", "cbxIN1Baud", new[] { "4800", "9600" }, new[] { "@I0", "@I1" }, device);
-            Choose<Talk_OUT>(form, "OutTLK Switch", "cbxTalkOut", new[] { "Disabled", "Enabled" }, new[] { "@T1", "@T0" }, device);
+                App.Connect(form, device);
+                Choose<ErrorReport>(form, "Error Reporting", "cbxErrorReport", new[] { "ON", "OFF" }, new[] { "@E1", "@E0" }, device);
+                Choose<HIGHBaud>(form, "(INh/OUTh) Baud", "cbxHighBaud", new[] { "38400", "19200", "4800", "9600" }, new[] { "@B3", "@B2", "@B0", "@B1" }, device);
+                Choose<INputBaudSet>(form, "In1 Baud", "cbxIN1Baud", new[] { "4800", "9600" }, new[] { "@I0", "@I1" }, device);
+                Choose<Talk_OUT>(form, "OutTLK Switch", "cbxTalkOut", new[] { "Disabled", "Enabled" }, new[] { "@T1", "@T0" }, device);
 
-            App.Send(form, "Help/Query");
-            Ui.WaitFor(() => App.Terminal(form).Count(l => l.StartsWith("Error reporting")) == 2, "the query's reply");
-            string[] terminal = App.Terminal(form);
-            Assert.Contains("Error reporting OFF", terminal);
-            Assert.Contains("HIGH baud 9600", terminal);
-            Assert.Contains("IN1 baud 9600", terminal);
-            Assert.Contains("OUT talk Enabled", terminal);
+                App.Send(form, "Help/Query");
+                Ui.WaitFor(() => App.Terminal(form).Count(l => l.StartsWith("Error reporting")) == 2, "the query's reply");
+                string[] terminal = App.Terminal(form);
+                Assert.Contains("Error reporting OFF", terminal);
+                Assert.Contains("HIGH baud 9600", terminal);
+                Assert.Contains("IN1 baud 9600", terminal);
+                Assert.Contains("OUT talk Enabled", terminal);
             });
         }
 
@@ -165,13 +165,13 @@ namespace AM43UpdatingUtility.Tests
             const string later = "/dev/ttyUSB79";
             App.With((form, device) =>
             {
-            Assert.DoesNotContain(later, Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").Items.Cast<string>().ToArray()));
-            using (var laterDevice = new Am43(later))
-            {
-                Ui.Click(form, "btnRescan");
-                Assert.Contains(later, Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").Items.Cast<string>().ToArray()));
-                Assert.Equal(Am43.Port, Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").Text));
-            }
+                Assert.DoesNotContain(later, Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").Items.Cast<string>().ToArray()));
+                using (var laterDevice = new Am43(later))
+                {
+                    Ui.Click(form, "btnRescan");
+                    Assert.Contains(later, Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").Items.Cast<string>().ToArray()));
+                    Assert.Equal(Am43.Port, Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").Text));
+                }
             });
         }
 

@@ -11,10 +11,10 @@ namespace AM43UpdatingUtility.Tests
         {
             App.With((form, device) =>
             {
-            Assert.Equal("AM43 Updating Utility v1.02", Ui.Run(() => form.Text));
-            Assert.Equal(new[] { "Stop Data", "Help/Query", "Reset/Restart", "Error Reporting", "(INh/OUTh) Baud", "In1 Baud", "OutTLK Switch" },
-                Ui.Run(() => Ui.Field<ListBox>(form, "lbxControls").Items.Cast<string>().ToArray()));
-            Assert.Contains(Am43.Port, Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").Items.Cast<string>().ToArray()));
+                Assert.Equal("AM43 Updating Utility v1.02", Ui.Run(() => form.Text));
+                Assert.Equal(new[] { "Stop Data", "Help/Query", "Reset/Restart", "Error Reporting", "(INh/OUTh) Baud", "In1 Baud", "OutTLK Switch" },
+                    Ui.Run(() => Ui.Field<ListBox>(form, "lbxControls").Items.Cast<string>().ToArray()));
+                Assert.Contains(Am43.Port, Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").Items.Cast<string>().ToArray()));
             });
         }
 
@@ -23,21 +23,21 @@ namespace AM43UpdatingUtility.Tests
         {
             App.With((form, device) =>
             {
-            Ui.Click(form, "btnAbout");
-            AboutBox1 about = Ui.OpenForm<AboutBox1>();
-            Assert.NotNull(about);
-            Assert.False(Ui.Run(() => form.btnAbout.Enabled));
-            Ui.Click(about, "btnOK");
-            Assert.True(Ui.Run(() => form.btnAbout.Enabled));
-            Assert.False(form.AboutFormIsOpened);
+                Ui.Click(form, "btnAbout");
+                AboutBox1 about = Ui.OpenForm<AboutBox1>();
+                Assert.NotNull(about);
+                Assert.False(Ui.Run(() => form.btnAbout.Enabled));
+                Ui.Click(about, "btnOK");
+                Assert.True(Ui.Run(() => form.btnAbout.Enabled));
+                Assert.False(form.AboutFormIsOpened);
 
-            Ui.Click(form, "btnHelp");
-            TerminalControlQuickHelp help = Ui.OpenForm<TerminalControlQuickHelp>();
-            Assert.Contains("Help/Query", Ui.Run(() => Ui.Field<Label>(help, "lblHelp").Text));
-            Assert.False(Ui.Run(() => Ui.Field<Button>(form, "btnHelp").Enabled));
-            Ui.Run(() => help.Close());
-            Assert.True(Ui.Run(() => Ui.Field<Button>(form, "btnHelp").Enabled));
-            Assert.False(form.QuickHelpIsOpened);
+                Ui.Click(form, "btnHelp");
+                TerminalControlQuickHelp help = Ui.OpenForm<TerminalControlQuickHelp>();
+                Assert.Contains("Help/Query", Ui.Run(() => Ui.Field<Label>(help, "lblHelp").Text));
+                Assert.False(Ui.Run(() => Ui.Field<Button>(form, "btnHelp").Enabled));
+                Ui.Run(() => help.Close());
+                Assert.True(Ui.Run(() => Ui.Field<Button>(form, "btnHelp").Enabled));
+                Assert.False(form.QuickHelpIsOpened);
             });
         }
     }
