@@ -204,7 +204,7 @@ namespace AM43UpdatingUtility.Tests
                 {
                     Assert.Equal(Am43.Port, Ui.Run(() => Ui.Field<ComboBox>(form, "cbxPorts").Text));
                     int before = device.Taken.Length;
-                    Ui.Click(form, "btnConnect");
+                    Ui.Post(() => form.btnConnect.PerformClick());
                     Ui.WaitFor(() => device.Taken.Skip(before).Contains("@R"), "the device to be found again");
                 }
                 finally
