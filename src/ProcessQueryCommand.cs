@@ -163,6 +163,10 @@ namespace AM43UpdatingUtility
                 int indexFound3 = queryText.IndexOf("OUT");
                 int indexFound4 = queryText.IndexOf("Error");
 
+                // A block without each field, in this order, stores nothing, like no block at all.
+                if (packetEvent < indexFound || indexFound2 < packetEvent || indexFound3 < indexFound2 || indexFound4 < indexFound3)
+                    return;
+
                 //Capture device serial number
                 string item1 = queryText.Substring(indexFound, packetEvent - indexFound);
 
@@ -262,9 +266,8 @@ namespace AM43UpdatingUtility
                 //Find Index of **USER string
                 int iIndex2 = text.IndexOf("**USER");
                 
-                // If "**USER" is missing, iIndex2 is -1, never greater than iIndex1, so the result
-                // stays "---".
-                if (iIndex2 > iIndex1)
+                // If "AM43" or "**USER" is missing, or "**USER" comes first, the result stays "---".
+                if (iIndex1 >= 0 && iIndex2 > iIndex1)
                 {
                     //get the query text of interest
                     string queryText = text.Substring(iIndex1, iIndex2 - iIndex1 - 1);

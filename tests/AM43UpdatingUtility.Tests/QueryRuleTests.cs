@@ -26,7 +26,7 @@ namespace AM43UpdatingUtility.Tests
         }
 
         [Fact]
-        public void Stored_settings_are_the_last_word_of_each_line_and_a_reply_without_USER_stores_nothing()
+        public void Stored_settings_are_the_last_word_of_each_line_and_a_reply_without_AM43_USER_or_a_field_stores_nothing()
         {
             App.With((form, device) =>
             {
@@ -35,9 +35,17 @@ namespace AM43UpdatingUtility.Tests
                 Assert.Equal(new[] { "5678", "19200", "9600", "True", "False" }, Settings());
                 Assert.Equal("19200", Properties.Settings.Default.HighBaud);
 
-                Log("AM43 Digitizer (1111) v1.02", "HIGH baud 4800", "IN1 baud 4800", "OUT talk Disabled", "Error reporting ON");
-                Ui.Run(() => ProcessQueryCommand.globalRef.StoreCurrentQuerySettings());
-                Assert.Equal(new[] { "5678", "19200", "9600", "True", "False" }, Settings());
+                foreach (string[] reply in new[]
+                {
+                    new[] { "AM43 Digitizer (1111) v1.02", "HIGH baud 4800", "IN1 baud 4800", "OUT talk Disabled", "Error reporting ON" },
+                    new[] { "HIGH baud 4800", "IN1 baud 4800", "OUT talk Disabled", "Error reporting ON", "**USER settings" },
+                    new[] { "AM43 Digitizer (1111) v1.02", "HIGH baud 4800", "IN1 baud 4800", "OUT talk Disabled", "**USER settings" },
+                })
+                {
+                    Log(reply);
+                    Ui.Run(() => ProcessQueryCommand.globalRef.StoreCurrentQuerySettings());
+                    Assert.Equal(new[] { "5678", "19200", "9600", "True", "False" }, Settings());
+                }
             });
         }
 
