@@ -86,21 +86,25 @@ namespace AM43UpdatingUtility
             {
                 if (sp.IsOpen)
                 {
-                    // Blocks until "\r\n" arrives or ReadTimeout passes; a timeout lands in the
-                    // TimeoutException catch below.
-                    data = sp.ReadLine();   //Will wait for a '\r\n' ot timeout.
-                    // A blank line returns before timeoutchk is cleared, so the flag keeps its
-                    // previous value.
-                    if (string.IsNullOrWhiteSpace(data)) { return; } //We want Data.
-
-                    GlobalClass.timeoutchk = false;
-                      
-                    // The event args are only built when a subscriber exists, and building them is
-                    // what passes the line on to ParseIncoming.
-                    if (NewSerialDataReceived != null)
+                    // One event can bring several lines, so lines are read until none is waiting.
+                    do
                     {
-                        NewSerialDataReceived(this, new SerialDataEventArgs(data));
-                    }
+                        // Blocks until "\r\n" arrives or ReadTimeout passes; a timeout lands in the
+                        // TimeoutException catch below.
+                        data = sp.ReadLine();   //Will wait for a '\r\n' ot timeout.
+                        // A blank line is skipped before timeoutchk is cleared, so the flag keeps its
+                        // previous value.
+                        if (string.IsNullOrWhiteSpace(data)) { continue; } //We want Data.
+
+                        GlobalClass.timeoutchk = false;
+
+                        // The event args are only built when a subscriber exists, and building them is
+                        // what passes the line on to ParseIncoming.
+                        if (NewSerialDataReceived != null)
+                        {
+                            NewSerialDataReceived(this, new SerialDataEventArgs(data));
+                        }
+                    } while (sp.IsOpen && sp.BytesToRead > 0);
                 }    
                 else
                 {
@@ -178,7 +182,16 @@ namespace AM43UpdatingUtility
                 comPort.BaseStream.BeginWrite(WriteData, 0,
                 WriteData.Length, new AsyncCallback(ar =>
                 {
-                    comPort.BaseStream.EndWrite(ar);
+                    // A write that fails after it started ends here, on a pool thread.
+                    try
+                    {
+                        comPort.BaseStream.EndWrite(ar);
+                    }
+                    catch (Exception exW)
+                    {
+                        Console.WriteLine(exW);
+                        Form1.globalRef.SendUpdateToTerminal("  --> Exception Occurred.  Data stopped. <--   \r\n");
+                    }
                 }), new Object());
                 
                 // The write is not awaited, so the echo and the 100 ms pause happen while the
@@ -325,6 +338,8 @@ namespace AM43UpdatingUtility
                 string outString = string.Format("  ========== Data stopped {0} ================ \r\n\r\n ",DateTime.Now.ToString());
                 Form1.globalRef.SendUpdateToTerminal(outString);
                 Form1.globalRef.EnableControls(false);
+                // A device that is gone fails the discards, and the port is still closed.
+                CloseSerialPortInWorkerThread();
             }
         }
 
@@ -354,14 +369,16 @@ namespace AM43UpdatingUtility
             try
             {
                 Console.WriteLine("Made it to Threaded Close part...");
-                if (comPort.IsOpen == true)
+                // Held apart from comPort, so a port opened again during the wait below stays open.
+                SerialPort port = comPort;
+                if (port.IsOpen == true)
                 {
                     // Cleared before the 3 s wait, so ProcessIncoming stops writing to the
                     // terminal while the port is still open.
                     GlobalClass.Connected = false;
                     Thread.Sleep(3000);
-                    comPort.Close();
-                    comPort.Dispose();
+                    port.Close();
+                    port.Dispose();
                 }
             }
             catch (Exception ee)

@@ -69,7 +69,7 @@ namespace AM43UpdatingUtility.Tests
         }
 
         [Fact]
-        public void Stop_Query_and_Reset_commands_go_to_the_device()
+        public void Stop_Query_and_Reset_commands_go_to_the_device_and_one_to_a_device_that_is_gone_shows_Data_stopped_and_Disconnect_closes()
         {
             App.With((form, device) =>
             {
@@ -90,6 +90,12 @@ namespace AM43UpdatingUtility.Tests
 
                 App.Send(form, "Reset/Restart");
                 Ui.WaitFor(() => DataLines(form) > stopped, "data lines again");
+
+                device.Dispose();
+                App.Send(form, "Stop Data");
+                Ui.WaitFor(() => App.Terminal(form).Any(l => l.Contains("Data stopped")), "the failed write", 30);
+                Ui.Click(form, "btnConnect");
+                Ui.WaitFor(() => !SerialRoutines.globalRef.comPort.IsOpen, "the port to close");
             });
         }
 
