@@ -47,9 +47,13 @@ namespace AM43UpdatingUtility
             if(cbxSaveConsole.CheckState == CheckState.Checked)
             {
                 SaveConsoleLogStart();
-                // timer1 fires every 5000 ms and pushes the console text through UpdateTextBox.
-                timer1.Enabled = true;
-                timer1.Start();
+                // timer1 fires every 5000 ms and pushes the console text through UpdateTextBox, once
+                // a file has been chosen.
+                if (cbxSaveConsole.CheckState == CheckState.Checked)
+                {
+                    timer1.Enabled = true;
+                    timer1.Start();
+                }
             }
             else
             {
@@ -90,6 +94,11 @@ namespace AM43UpdatingUtility
                     logStream.Close();
                 }
             }
+            else
+            {
+                // No file, no log: the box is unticked again.
+                cbxSaveConsole.Checked = false;
+            }
         }
         /// <summary>
         /// The logging branch touches rtfConsole directly and must run on the UI thread. Only
@@ -103,11 +112,11 @@ namespace AM43UpdatingUtility
 
                 if (cbxSaveConsole.CheckState == CheckState.Checked)
                                {
-                    // Once the console holds 100000 characters, text replaces the whole file,
-                    // header included, and the console is emptied.
-                    if (rtfConsole.Text.Length >= 100000)
+                    // Once the console text passed in holds 100000 characters, it is added to the
+                    // file after the header and the console is emptied.
+                    if (text.Length >= 100000)
                     {
-                        StreamWriter saveWriter = new StreamWriter(fileWritePath, false, Encoding.ASCII);
+                        StreamWriter saveWriter = new StreamWriter(fileWritePath, true, Encoding.ASCII);
                         saveWriter.AutoFlush = false;
                         saveWriter.Write(text);
                         saveWriter.Flush();
@@ -139,7 +148,9 @@ namespace AM43UpdatingUtility
             timer1.Stop();
             rtfConsole.SelectAll();
             string txt = rtfConsole.SelectedText;
-            UpdateTextBox(txt);
+            // Below the limit the text stays in the console, which already holds it.
+            if (txt.Length >= 100000)
+                UpdateTextBox(txt);
             timer1.Enabled = true;
             timer1.Start();
         }
@@ -151,8 +162,8 @@ namespace AM43UpdatingUtility
         {
             try
             {
-                SmtpClient Client = new SmtpClient("mail.vendor.example");
-                MailMessage mail = new MailMessage(tbxEmailAddress.Text, "support@vendor.example");
+                using SmtpClient Client = new SmtpClient("mail.vendor.example");
+                using MailMessage mail = new MailMessage(tbxEmailAddress.Text, "support@vendor.example");
 
                 mail.Subject = tbxSubj.Text;
 

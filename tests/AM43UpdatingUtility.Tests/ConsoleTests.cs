@@ -37,21 +37,41 @@ namespace AM43UpdatingUtility.Tests
         }
 
         [Fact]
-        public void Log_Console_asks_for_a_file_writes_the_header_and_unticking_stops_it()
+        public void Log_Console_asks_for_a_file_writes_the_header_keeps_each_line_once_and_unticking_or_no_file_stops_it()
         {
             string log = Path.Combine(Path.GetTempPath(), "am43-console-log.txt");
             File.Delete(log);
             App.With((form, device) =>
             {
                 extConsole console = OpenConsole(form);
+                var timer = Ui.Field<System.Windows.Forms.Timer>(console, "timer1");
                 Ui.Post(() => Ui.Field<CheckBox>(console, "cbxSaveConsole").Checked = true);
                 Ui.AnswerFile(log, "Save");
-                Ui.WaitFor(() => Ui.Field<System.Windows.Forms.Timer>(console, "timer1").Enabled, "the log timer");
+                Ui.WaitFor(() => timer.Enabled, "the log timer");
                 string[] lines = File.ReadAllLines(log);
                 Assert.StartsWith("Log Start Time: " + DateTime.Now.ToShortDateString(), lines[0]);
                 Assert.Equal("--------------", lines[1]);
+
+                Ui.Run(() => { timer.Interval = 100; console.rtfConsole.Text = "line one\n"; });
+                Thread.Sleep(1000);
+                Assert.Equal("line one\n", Ui.Run(() => console.rtfConsole.Text));
+                string full = string.Concat(Enumerable.Repeat(new string('x', 99) + "\n", 1000));
+                Ui.Run(() =>
+                {
+                    timer.Stop();
+                    console.rtfConsole.Text = full;
+                    console.Info("after the limit", ": Test :");
+                });
+                string text = Ui.Run(() => console.rtfConsole.Text);
+                Assert.StartsWith(full, text);
+                Assert.EndsWith(",info,: Test :,after the limit\n", text);
+                Assert.Equal(lines, File.ReadAllLines(log));
+
                 Ui.Run(() => Ui.Field<CheckBox>(console, "cbxSaveConsole").Checked = false);
-                Assert.False(Ui.Run(() => Ui.Field<System.Windows.Forms.Timer>(console, "timer1").Enabled));
+                Assert.False(Ui.Run(() => timer.Enabled));
+                Ui.Post(() => Ui.Field<CheckBox>(console, "cbxSaveConsole").Checked = true);
+                Ui.AnswerFile(log, "Cancel");
+                Ui.WaitFor(() => !Ui.Field<CheckBox>(console, "cbxSaveConsole").Checked && !timer.Enabled, "the box unticked");
             });
         }
 
