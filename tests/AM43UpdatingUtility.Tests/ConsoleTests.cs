@@ -45,7 +45,8 @@ namespace AM43UpdatingUtility.Tests
             {
                 extConsole console = OpenConsole(form);
                 var timer = Ui.Field<System.Windows.Forms.Timer>(console, "timer1");
-                Ui.Post(() => Ui.Field<CheckBox>(console, "cbxSaveConsole").Checked = true);
+                var box = Ui.Field<CheckBox>(console, "cbxSaveConsole");
+                Ui.Post(() => box.Checked = true);
                 Ui.AnswerFile(log, "Save");
                 Ui.WaitFor(() => timer.Enabled, "the log timer");
                 string[] lines = File.ReadAllLines(log);
@@ -67,11 +68,11 @@ namespace AM43UpdatingUtility.Tests
                 Assert.EndsWith(",info,: Test :,after the limit\n", text);
                 Assert.Equal(lines, File.ReadAllLines(log));
 
-                Ui.Run(() => Ui.Field<CheckBox>(console, "cbxSaveConsole").Checked = false);
+                Ui.Run(() => box.Checked = false);
                 Assert.False(Ui.Run(() => timer.Enabled));
-                Ui.Post(() => Ui.Field<CheckBox>(console, "cbxSaveConsole").Checked = true);
+                Ui.Post(() => box.Checked = true);
                 Ui.AnswerFile(log, "Cancel");
-                Ui.WaitFor(() => !Ui.Field<CheckBox>(console, "cbxSaveConsole").Checked && !timer.Enabled, "the box unticked");
+                Ui.WaitFor(() => !box.Checked && !timer.Enabled, "the box unticked");
             });
         }
 
