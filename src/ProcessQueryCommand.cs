@@ -37,17 +37,17 @@ namespace AM43UpdatingUtility
 
         //This function process the query returned
         //--used in QueryMode
-        public void ProcessQuery(string HexChar)
+        public void ProcessQuery(string line)
         {
             // The NUL-to-space text, not the raw input, is what gets shown, logged and appended to
             // Query, so later searches of Query never see NUL characters.
-            string asciiStr = ConvertNullToSpacesRegex(HexChar);
+            string asciiStr = ConvertNullToSpacesRegex(line);
 
             Form1.globalRef.SendUpdateToTerminal(asciiStr);
 
             extConsole.globalRef.Info(asciiStr, ": Query Printout  :");
 
-            //fill string builder with HexChar value sent from COM PORT
+            //fill string builder with the line sent from COM PORT
             GlobalClass.Query.Append(asciiStr);
 
             //Device searching area

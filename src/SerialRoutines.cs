@@ -403,28 +403,27 @@ namespace AM43UpdatingUtility
 
         #region PROCESSING RECEIVED DATA
 
-        public void ProcessIncoming(string HexChar)
+        public void ProcessIncoming(string line)
         {
-            string value = HexChar;
             //Displays the received line on the terminal.
 
             if (GlobalClass.Connected)
             {
-                Form1.globalRef.SendUpdateToTerminal(value + "\r\n");
+                Form1.globalRef.SendUpdateToTerminal(line + "\r\n");
             }
           
         }
 
-        public void ParseIncoming(string hexChars)
+        public void ParseIncoming(string line)
         {
             // While a query is pending, replies go to query handling instead of the terminal.
             if (GlobalClass.QuerySent)
             {
-                ProcessQueryCommand.globalRef.ProcessQuery(hexChars);
+                ProcessQueryCommand.globalRef.ProcessQuery(line);
             }
             else
             {
-                ProcessIncoming(hexChars);
+                ProcessIncoming(line);
             }
         }
 
