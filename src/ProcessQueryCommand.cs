@@ -155,30 +155,30 @@ namespace AM43UpdatingUtility
             if (queryText != "---")
             {
                 //Get serial number idenfication value
-                int indexFound = queryText.IndexOf("AM43");
+                int am43Index = queryText.IndexOf("AM43");
 
                 //Get high baud rate
-                int packetEvent = queryText.IndexOf("HIGH");
-                int indexFound2 = queryText.IndexOf("IN1");
-                int indexFound3 = queryText.IndexOf("OUT");
-                int indexFound4 = queryText.IndexOf("Error");
+                int highIndex = queryText.IndexOf("HIGH");
+                int in1Index = queryText.IndexOf("IN1");
+                int outIndex = queryText.IndexOf("OUT");
+                int errorIndex = queryText.IndexOf("Error");
 
                 // A block without each field, in this order, stores nothing, like no block at all.
-                if (packetEvent < indexFound || indexFound2 < packetEvent || indexFound3 < indexFound2 || indexFound4 < indexFound3)
+                if (highIndex < am43Index || in1Index < highIndex || outIndex < in1Index || errorIndex < outIndex)
                     return;
 
                 //Capture device serial number
-                string item1 = queryText.Substring(indexFound, packetEvent - indexFound);
+                string item1 = queryText.Substring(am43Index, highIndex - am43Index);
 
-                int indexFound5 = item1.IndexOf("(");
+                int bracketIndex = item1.IndexOf("(");
 
                 //get the 4 characters representing devices serial number
-                string serialnum = item1.Substring(indexFound5 + 1, 4);
+                string serialnum = item1.Substring(bracketIndex + 1, 4);
                 GlobalClass.SetQuerySettings("SerialNo", serialnum);
 
                 //Capture Baud Rate
                 //HIGH.......
-                string item2 = queryText.Substring(packetEvent, indexFound2 - packetEvent);
+                string item2 = queryText.Substring(highIndex, in1Index - highIndex);
                 // Each field is the last space-separated word of its first line. Example: "HIGH
                 // baud 38400\n" gives "38400". A segment with no "\n" makes the Substring below
                 // throw.
@@ -194,7 +194,7 @@ namespace AM43UpdatingUtility
                 GlobalClass.SetQuerySettings("HighBaud", highBaud);
 
                 //IN1....
-                string item3 = queryText.Substring(indexFound2, indexFound3 - indexFound2);
+                string item3 = queryText.Substring(in1Index, outIndex - in1Index);
                 vIndex = item3.IndexOf("\n");
                 string secondLine = item3.Substring(0, vIndex + 1);
 
@@ -207,7 +207,7 @@ namespace AM43UpdatingUtility
                 GlobalClass.SetQuerySettings("IN1Baud", vIn1Baud);
 
                 //OUT....
-                string item4 = queryText.Substring(indexFound3 + 1, indexFound4 - (indexFound3 + 1));
+                string item4 = queryText.Substring(outIndex + 1, errorIndex - (outIndex + 1));
                 vIndex = item4.IndexOf("\n");
                 string thirdLine = item4.Substring(0, vIndex + 1);
 
@@ -216,17 +216,17 @@ namespace AM43UpdatingUtility
                 vIndex = thirdLine.IndexOf("\n");
 
                 //Get all the characters after the space
-                string outBaud = thirdLine.Substring(vInd + 1, vIndex - (vInd + 1));
+                string outTalk = thirdLine.Substring(vInd + 1, vIndex - (vInd + 1));
 
                 //determine if out_tlk was ON/OFF 
-                if (outBaud == "Disabled")
+                if (outTalk == "Disabled")
                     GlobalClass.SetQuerySettings("Out_Tlk", "False");
                 else
                     GlobalClass.SetQuerySettings("Out_Tlk", "True");
 
                 //Capture Error Reporting
                 //Remove everything upto Error
-                string item5 = queryText.Remove(0, indexFound4 - 1);
+                string item5 = queryText.Remove(0, errorIndex - 1);
                 vIndex = item5.IndexOf("\n");
                 string fourthLine = item5.Substring(0, vIndex + 1);
 
@@ -252,7 +252,7 @@ namespace AM43UpdatingUtility
         //get the query text of interest
         private string GetQueryBlockofInterest()
         {
-            string _queryText = "---";
+            string queryText = "---";
 
             string text = extConsole.globalRef.rtfConsole.Text; //display Rich Text Box
 
@@ -261,24 +261,23 @@ namespace AM43UpdatingUtility
             {
                 //check for the Query Digitizer Settings in the Rich Text Box
                 //Find Index of AM43 string
-                int iIndex1 = text.IndexOf("AM43");
+                int am43Index = text.IndexOf("AM43");
 
                 //Find Index of **USER string
-                int iIndex2 = text.IndexOf("**USER");
+                int userIndex = text.IndexOf("**USER");
                 
                 // If "AM43" or "**USER" is missing, or "**USER" comes first, the result stays "---".
-                if (iIndex1 >= 0 && iIndex2 > iIndex1)
+                if (am43Index >= 0 && userIndex > am43Index)
                 {
                     //get the query text of interest
-                    string queryText = text.Substring(iIndex1, iIndex2 - iIndex1 - 1);
-                    _queryText = queryText;
+                    queryText = text.Substring(am43Index, userIndex - am43Index - 1);
                 }
                 else
                 {
-                    _queryText = "---";
+                    queryText = "---";
                 }
             }
-            return _queryText;
+            return queryText;
         }        
     }
 }
