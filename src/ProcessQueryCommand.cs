@@ -94,8 +94,7 @@ namespace AM43UpdatingUtility
             }
             else
             {
-                string msg = string.Format(" No device found.");
-                MessageBox.Show(msg);
+                MessageBox.Show(" No device found.");
             }
             // Runs whether or not the device matched.
             CommandSendingRoutines.globalRef.ResetCommand();

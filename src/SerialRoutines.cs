@@ -108,7 +108,7 @@ namespace AM43UpdatingUtility
                 }    
                 else
                 {
-                   string openErr = "Failed to read from " + (sender as SerialPort).PortName + " because it is not open.";
+                   string openErr = "Failed to read from " + sp.PortName + " because it is not open.";
                    extConsole.globalRef.Error(openErr,": DataReceived not Opened Error  :");
                 }
             }
@@ -206,8 +206,7 @@ namespace AM43UpdatingUtility
             catch (Exception exN)
             {
                 Console.WriteLine(exN);
-                string outString = "  --> Exception Occurred.  Data stopped. <--   \r\n";
-                Form1.globalRef.SendUpdateToTerminal(outString);
+                Form1.globalRef.SendUpdateToTerminal("  --> Exception Occurred.  Data stopped. <--   \r\n");
             }
         }
  

@@ -120,8 +120,7 @@ namespace AM43UpdatingUtility
             else
             {
                 GlobalClass.FoundDevice = "none";
-                string parameter = String.Format(" No device found.  Please check your that your RS11 is connected properly and is powered up.  Also verify that the correct COMport has been selected!");
-                MessageBox.Show(parameter);
+                MessageBox.Show(" No device found.  Please check your that your RS11 is connected properly and is powered up.  Also verify that the correct COMport has been selected!");
           
             }        
                

@@ -108,15 +108,13 @@ namespace AM43UpdatingUtility
         {
             try
             {
-                string fileWritePath = consoleSavePath;
-
                 if (cbxSaveConsole.CheckState == CheckState.Checked)
                                {
                     // Once the console text passed in holds 100000 characters, it is added to the
                     // file after the header and the console is emptied.
                     if (text.Length >= 100000)
                     {
-                        StreamWriter saveWriter = new StreamWriter(fileWritePath, true, Encoding.ASCII);
+                        StreamWriter saveWriter = new StreamWriter(consoleSavePath, true, Encoding.ASCII);
                         saveWriter.AutoFlush = false;
                         saveWriter.Write(text);
                         saveWriter.Flush();
@@ -167,7 +165,7 @@ namespace AM43UpdatingUtility
 
                 mail.Subject = tbxSubj.Text;
 
-                if(string.IsNullOrEmpty(lblConfigFile.Text.ToString()))
+                if(string.IsNullOrEmpty(lblConfigFile.Text))
                 {
                     // These notes are appended before the body is built, so they travel in the
                     // email.
@@ -179,13 +177,13 @@ namespace AM43UpdatingUtility
                     mail.Attachments.Add(dataLogExport);
                 }
 
-                if (string.IsNullOrEmpty(lblScreenshot.Text.ToString()) )
+                if (string.IsNullOrEmpty(lblScreenshot.Text) )
                 {
                     rtfConsole.AppendText("Screenshot: No Screenshot File Attached!\r\n\r\n");
                 }
                 else
                 {
-                    Attachment screenShot = new Attachment(lblScreenshot.Text.ToString());
+                    Attachment screenShot = new Attachment(lblScreenshot.Text);
                     mail.Attachments.Add(screenShot);
                 }
 
@@ -346,7 +344,7 @@ namespace AM43UpdatingUtility
                             // if the user answers No.
                             bitmap.Save(ssPath, ImageFormat.Jpeg);
 
-                if(string.IsNullOrEmpty(lblScreenshot.Text.ToString()))
+                if(string.IsNullOrEmpty(lblScreenshot.Text))
                 {
                     lblScreenshot.Text = ssPath;
                 }
