@@ -10,7 +10,7 @@ namespace AM43UpdatingUtility
     {
         public static AboutBox1 globalRef;
 
-        private Form1 _aboutPage;
+        private Form1 _mainForm;
 
         public AboutBox1()
         {
@@ -18,10 +18,10 @@ namespace AM43UpdatingUtility
             globalRef = this;
         }
 
-        public Form1 AboutPage
+        public Form1 MainForm
         {
-            get { return _aboutPage; }
-            set { _aboutPage = value; }
+            get { return _mainForm; }
+            set { _mainForm = value; }
         }
 
         public void CloseQuickHelp()
@@ -36,7 +36,7 @@ namespace AM43UpdatingUtility
 
         private void AboutBox1_FormClosed(object sender, FormClosedEventArgs e)
         {
-            // btnAbout_Click makes instances without AboutPage, so the main form is reached through
+            // btnAbout_Click makes instances without MainForm, so the main form is reached through
             // its globalRef.
             Form1.globalRef.EnableAboutButton(false);
             Form1.globalRef.AboutFormIsOpened = false;

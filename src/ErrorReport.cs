@@ -9,17 +9,17 @@ namespace AM43UpdatingUtility
     /// </summary>
     public partial class ErrorReport : Form
     {
-        private Form1 _errorSet;
+        private Form1 _mainForm;
 
         public ErrorReport()
         {
             InitializeComponent();
         }
 
-        public Form1 ErrorSet
+        public Form1 MainForm
         {
-            get { return _errorSet; }
-            set { _errorSet = value; }
+            get { return _mainForm; }
+            set { _mainForm = value; }
         }
 
         private void ErrorReport_VisibleChanged(object sender, EventArgs e)

@@ -77,15 +77,15 @@ namespace AM43UpdatingUtility
             // *******************************************************
             // send local form1(this) ref for object instance ...
             // *******************************************************
-            console.SHOWconsole = this;             // show console
+            console.MainForm = this;                // show console
             // These back-references go only to the instances created by the field initializers
             // above.
-            serNo.SerialNumber = this;              // enter SN
-            error.ErrorSet = this;                  // error report 
-            hiBaud.HighBaud = this;                 // hi baud
-            in1Baud.INBaud = this;                  // in1 baud
-            talkOut.TalkedOut = this;               // Talk_OUT command
-            aboutFrm.AboutPage = this;              // About page
+            serNo.MainForm = this;                  // enter SN
+            error.MainForm = this;                  // error report 
+            hiBaud.MainForm = this;                 // hi baud
+            in1Baud.MainForm = this;                // in1 baud
+            talkOut.MainForm = this;                // Talk_OUT command
+            aboutFrm.MainForm = this;               // About page
 
             // *************************************************************
             // Set Utility Mode Panel On Form1 with boolean value.

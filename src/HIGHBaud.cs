@@ -8,17 +8,17 @@ namespace AM43UpdatingUtility
     /// </summary>
     public partial class HIGHBaud : Form
     {
-        private Form1 _highBaud;
+        private Form1 _mainForm;
 
         public HIGHBaud()
         {
             InitializeComponent();
         }
 
-        public Form1 HighBaud
+        public Form1 MainForm
         {
-            get { return _highBaud; }
-            set { _highBaud = value; }
+            get { return _mainForm; }
+            set { _mainForm = value; }
         }
 
         private void HIGHBaud_VisibleChanged(object sender, EventArgs e)

@@ -8,17 +8,17 @@ namespace AM43UpdatingUtility
     /// </summary>
     public partial class INputBaudSet : Form
     {
-        private Form1 _inBaud;
+        private Form1 _mainForm;
 
         public INputBaudSet()
         {
             InitializeComponent();
         }
 
-        public Form1 INBaud
+        public Form1 MainForm
         {
-            get { return _inBaud; }
-            set { _inBaud = value; }
+            get { return _mainForm; }
+            set { _mainForm = value; }
         }
 
         private void INputBaudSet_VisibleChanged(object sender, EventArgs e)

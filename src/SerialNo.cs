@@ -8,17 +8,17 @@ namespace AM43UpdatingUtility
     /// </summary>
     public partial class SerialNo : Form
     {
-        private Form1 _serialNumber;
+        private Form1 _mainForm;
 
         public SerialNo()
         {
             InitializeComponent();
         }
 
-        public Form1 SerialNumber
+        public Form1 MainForm
         {
-            get { return _serialNumber; }
-            set { _serialNumber = value; }
+            get { return _mainForm; }
+            set { _mainForm = value; }
         }
 
         public void SetupGUI()

@@ -9,17 +9,17 @@ namespace AM43UpdatingUtility
     /// </summary>
     public partial class Talk_OUT : Form
     {
-        private Form1 _talkedOut;
+        private Form1 _mainForm;
 
         public Talk_OUT()
         {
             InitializeComponent();
         }
 
-        public Form1 TalkedOut
+        public Form1 MainForm
         {
-            get { return _talkedOut; }
-            set { _talkedOut = value; }
+            get { return _mainForm; }
+            set { _mainForm = value; }
         }
 
         private void Talk_OUT_VisibleChanged(object sender, EventArgs e)

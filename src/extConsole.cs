@@ -17,7 +17,7 @@ namespace AM43UpdatingUtility
         /// </summary>
         public static extConsole globalRef;
 
-        private Form1 _console;
+        private Form1 _mainForm;
         string consoleSavePath;
         string loggedFile;
         string queryInfo;
@@ -30,10 +30,10 @@ namespace AM43UpdatingUtility
             // btnEmail_Click grows the form.
             this.Size = new Size(473, 227);
         }
-        public Form1 SHOWconsole
+        public Form1 MainForm
         {
-            get { return _console; }
-            set { _console = value; }
+            get { return _mainForm; }
+            set { _mainForm = value; }
         }
         private void extConsole_FormClosing(object sender, FormClosingEventArgs e)
         {
