@@ -24,7 +24,7 @@ namespace AM43UpdatingUtility
             set { _mainForm = value; }
         }
 
-        public void CloseQuickHelp()
+        public void CloseAboutBox()
         {
             Close();
         }

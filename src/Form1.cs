@@ -352,7 +352,7 @@ namespace AM43UpdatingUtility
 
             if (AboutFormIsOpened)
             {
-                AboutBox1.globalRef.CloseQuickHelp();  // call function that properly disposes of the thread
+                AboutBox1.globalRef.CloseAboutBox();   // call function that properly disposes of the thread
                                                        // that was animating dots before exiting...
             }
 
@@ -906,11 +906,11 @@ namespace AM43UpdatingUtility
         /// <summary>
         /// The argument is the opened state, so true disables the button and false enables it.
         /// </summary>
-        public void EnableAboutButton(bool helpOpened)
+        public void EnableAboutButton(bool aboutOpened)
         {
             // disable/enable the button...
 
-            if (helpOpened)
+            if (aboutOpened)
             {
                 btnAbout.Enabled = false;
             }

@@ -81,8 +81,8 @@ namespace AM43UpdatingUtility
                 {
                     StreamWriter saveWriter = new StreamWriter(logStream, Encoding.ASCII);
                     String Print;
-                    DateTime timer = DateTime.Now;
-                    Print = String.Format("Log Start Time: {0} - {1}", timer.ToShortDateString(), timer.ToShortTimeString());
+                    DateTime now = DateTime.Now;
+                    Print = String.Format("Log Start Time: {0} - {1}", now.ToShortDateString(), now.ToShortTimeString());
                     saveWriter.Close();
                     saveWriter = new StreamWriter(consoleSavePath, true, Encoding.ASCII);
                     saveWriter.AutoFlush = false;
@@ -213,22 +213,22 @@ namespace AM43UpdatingUtility
             {
                 // do-while changes the height at least once. At 96 DPI, opening from 227 takes 329
                 // one-pixel steps to reach 556.
-                int increment = (GlobalClass.CurrentDPI == 96) ? 556 : 590;
+                int openHeight = (GlobalClass.CurrentDPI == 96) ? 556 : 590;
                 do
                 {
                     this.Height += 1;
 
-                } while (this.Height < increment);
+                } while (this.Height < openHeight);
                 btnEmail.Text = "Close Email Utility";
 
             }
             else
             {
-                int decrement = (GlobalClass.CurrentDPI == 96) ? 225 : 285;
+                int closedHeight = (GlobalClass.CurrentDPI == 96) ? 225 : 285;
                 do
                 {
                     this.Height -= 1;
-                } while (this.Height > decrement);
+                } while (this.Height > closedHeight);
                 btnEmail.Text = "Open Email Utility";
             }
 
@@ -394,7 +394,7 @@ namespace AM43UpdatingUtility
         {
             this.Close();
         }
-        private string GetQueryInfo
+        private string QueryInfo
         {
             get { return queryInfo; }
             set { queryInfo = value; }
